@@ -2,8 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Document = AKT3.Classes.Document;
 using MySQLDriverCS;
+using Word = Microsoft.Office.Interop.Word;
 using AKT3.Classes.Configuration;
 
 using AKT3.Classes.DataBase;

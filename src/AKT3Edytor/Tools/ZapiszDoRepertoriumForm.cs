@@ -3,10 +3,8 @@ using System.Collections;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Zenvilix;
 using MySQLDriverCS;
 using AKT3.Classes.DataBase;
-using Document = AKT3.Classes.Document;
 using AKT3.Edytor.Oplaty;
 
 namespace AKT3.Edytor.Tools

@@ -359,7 +359,7 @@ namespace AKT3.Edytor.Oplaty
     /// <summary>
     /// Zabezpiecza tekst wstawiany do kwerendy SQL
     /// </summary>
-    private static string DoSql(string tekst)
+    internal static string DoSql(string tekst)
 
     {
       if (tekst == null)
