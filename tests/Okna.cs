@@ -14,31 +14,51 @@ namespace AKT3Edytor.Tests
 	/// </summary>
 	public static class Okna
 	{
-		/// <summary>Wykonuje działanie; kolejne odpowiedzi dostają kolejne okna, które się otworzą (zwracają true, gdy to ich okno).</summary>
-		public static void Odpowiadaj(Action dzialanie, params Func<Form, bool>[] odpowiedzi)
+		public class Odpowiedz
 		{
-			Queue<Func<Form, bool>> kolejka = new Queue<Func<Form, bool>>(odpowiedzi);
+			public Func<Form, bool> Pasuje;
+			public Action<Form> Zrob;
+		}
+
+		/// <summary>Wykonuje działanie; kolejne odpowiedzi dostają kolejne okna, które się otworzą.</summary>
+		public static void Odpowiadaj(Action dzialanie, params Odpowiedz[] odpowiedzi)
+		{
+			Queue<Odpowiedz> kolejka = new Queue<Odpowiedz>(odpowiedzi);
 			HashSet<Form> obsluzone = new HashSet<Form>();
 			Timer zegar = new Timer { Interval = 50 };
 			int tykniecia = 0;
+			bool czeka = false;
+			Exception blad = null;
 			zegar.Tick += (s, e) =>
 			{
-				if (++tykniecia > 300)
+				List<Form> okna = Application.OpenForms.Cast<Form>().Where(o => o.Visible && !obsluzone.Contains(o)).ToList();
+				if (++tykniecia > 300 || blad != null)
 				{
 					// Coś poszło nie tak: zamyka okna, żeby test zawiódł, a nie wisiał.
-					foreach (Form okno in Application.OpenForms.Cast<Form>().ToList())
-						okno.DialogResult = DialogResult.Cancel;
+					blad = blad ?? new TimeoutException("Okna czekają na odpowiedź: " + string.Join(", ", okna.Select(o => o.Text)));
+					Application.OpenForms.Cast<Form>().ToList().ForEach(o => o.DialogResult = DialogResult.Cancel);
 					return;
 				}
-				foreach (Form okno in Application.OpenForms.Cast<Form>().ToList())
+				if (czeka || kolejka.Count == 0 || okna.Count == 0)
+					return;
+				// Odpowiedź idzie przez kolejkę komunikatów, nie w obsłudze zegara: zegar tyka dalej, gdy otworzy ona następne okno.
+				czeka = true;
+				okna[0].BeginInvoke(new Action(() =>
 				{
-					if (kolejka.Count > 0 && okno.Visible && !obsluzone.Contains(okno) && kolejka.Peek()(okno))
-					{
-						obsluzone.Add(okno);
-						kolejka.Dequeue();
+					czeka = false;
+					Form okno = okna.FirstOrDefault(o => kolejka.Count > 0 && kolejka.Peek().Pasuje(o));
+					if (okno == null)
 						return;
+					obsluzone.Add(okno);
+					try
+					{
+						kolejka.Dequeue().Zrob(okno);
 					}
-				}
+					catch (Exception wyjatek)
+					{
+						blad = wyjatek;
+					}
+				}));
 			};
 			zegar.Start();
 			try
@@ -50,31 +70,21 @@ namespace AKT3Edytor.Tests
 				zegar.Stop();
 				zegar.Dispose();
 			}
+			if (blad != null)
+				throw new Exception("Odpowiedź na okno zawiodła", blad);
 			Assert.True(kolejka.Count == 0, "Nie otworzyło się " + kolejka.Count + " oczekiwanych okien.");
 		}
 
 		/// <summary>Odpowiedź na komunikat o danym fragmencie treści: zamyka go z wynikiem.</summary>
-		public static Func<Form, bool> Komunikat(string tresc, DialogResult wynik = DialogResult.OK)
+		public static Odpowiedz Komunikat(string tresc, DialogResult wynik = DialogResult.OK)
 		{
-			return okno =>
-			{
-				if (!Teksty(okno).Any(t => t.Contains(tresc)))
-					return false;
-				okno.DialogResult = wynik;
-				return true;
-			};
+			return new Odpowiedz { Pasuje = okno => Teksty(okno).Any(t => t.Contains(tresc)), Zrob = okno => okno.DialogResult = wynik };
 		}
 
 		/// <summary>Odpowiedź na okno danego typu: robi z nim co trzeba.</summary>
-		public static Func<Form, bool> Okno<T>(Action<T> obsluga) where T : Form
+		public static Odpowiedz Okno<T>(Action<T> obsluga) where T : Form
 		{
-			return okno =>
-			{
-				if (!(okno is T))
-					return false;
-				obsluga((T)okno);
-				return true;
-			};
+			return new Odpowiedz { Pasuje = okno => okno is T, Zrob = okno => obsluga((T)okno) };
 		}
 
 		private static IEnumerable<string> Teksty(Control c)

@@ -98,14 +98,14 @@ namespace AKT3.Edytor.Tools
 			types.ClearSelected();
 			types2.ClearSelected();
 			
-			foreach (int i in types.CheckedIndices) {
+			foreach (int i in new ArrayList(types.CheckedIndices)) {
 				
 				if (!rodzaje.Contains(dostepne.Get(i + 2))) {
 					types.SetItemChecked( i, false );
 				}
 			}
 			
-			foreach (int i in types2.CheckedIndices) {
+			foreach (int i in new ArrayList(types2.CheckedIndices)) {
 				
 				if (!rodzaje.Contains(dostepne.Get(i + types.Items.Count + 2))) {
 					types2.SetItemChecked( i, false );

@@ -45,11 +45,11 @@ namespace AKT3.Edytor.Tools
 			"dwanaście",
 			"trzynaście",
 			"czternaście",
-			"piętnście",
+			"piętnaście",
 			"szesnaście",
 			"siedemnaście",
 			"osiemnaście",
-			"dziewietnaście",
+			"dziewiętnaście",
 			"dwadzieścia",
 			"dwadzieścia jeden"
 		};
@@ -110,11 +110,11 @@ namespace AKT3.Edytor.Tools
 			"dwanaście",
 			"trzynaście",
 			"czternaście",
-			"piętnście",
+			"piętnaście",
 			"szesnaście",
 			"siedemnaście",
 			"osiemnaście",
-			"dziewietnaście",
+			"dziewiętnaście",
 			"dwadzieścia",
 			"dwadzieścia jeden"
 		};								
@@ -264,7 +264,7 @@ namespace AKT3.Edytor.Tools
 			monthsDeclined.Add(6,"czerwca");
 			monthsDeclined.Add(7,"lipca");
 			monthsDeclined.Add(8,"sierpnia");
-			monthsDeclined.Add(9,"wrzesnia");
+			monthsDeclined.Add(9,"września");
 			monthsDeclined.Add(10,"października");
 			monthsDeclined.Add(11,"listopada");
 			monthsDeclined.Add(12,"grudnia");
@@ -348,7 +348,7 @@ namespace AKT3.Edytor.Tools
 			hundredsDeclined.Add(900, "dziewięćsetnego");
 		
 			grades[0] = new string[]{ "bilion", 	"biliony", 	"bilionów" };
-			grades[1] = new string[]{ "miliard", 	"milardy", 	"miliardów" };
+			grades[1] = new string[]{ "miliard", 	"miliardy", 	"miliardów" };
 			grades[2] = new string[]{ "milion", 	"miliony", 	"milionów" };
 			grades[3] = new string[]{ "tysiąc", 	"tysiące", 	"tysięcy" };
 			grades[4] = new string[]{ "dziesiąta", 	"dziesiąte","dziesiątych" };
