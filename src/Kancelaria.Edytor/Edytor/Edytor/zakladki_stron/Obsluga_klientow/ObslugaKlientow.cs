@@ -219,11 +219,11 @@ namespace AKT3.Edytor.Osoby
                         if (docStrings.GetLength(0) > i + 2 && docStrings[i + 1].Length == 1 &&
                             8211 == char.Parse(docStrings[i + 1]) && EdytorTools.isCapital(docStrings[i + 2]))
                         {
-                            surnameText += '-' + docStrings[i + 2];
+                            surnameText += '-' + docStrings[i + 2].Replace(",", "");
                         }
                         if (i == 0)
                         {
-                            nameText = docStrings[i + 1];
+                            nameText = docStrings[i + 1].Replace(",", "");
                             break;
                         }
                         else if (i == 1)
