@@ -102,6 +102,14 @@ namespace AKT3Edytor.Tests
 			return (T)okno.Controls.Find(nazwa, true).Single();
 		}
 
+		/// <summary>Zaznacza wiersz listy i uaktywnia go, jak podwójne kliknięcie.</summary>
+		public static void Aktywuj(Form okno, string lista, int wiersz)
+		{
+			ListView l = Kontrolka<ListView>(okno, lista);
+			l.Items[wiersz].Selected = true;
+			typeof(ListView).GetMethod("OnItemActivate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(l, new object[] { EventArgs.Empty });
+		}
+
 		public static void Kliknij(Form okno, string nazwa)
 		{
 			Kontrolka<Button>(okno, nazwa).PerformClick();

@@ -6,11 +6,12 @@ using System.Reflection;
 namespace AKT3.Classes.Configuration
 {
 	/// <summary>
-	/// Ustawienia edytora w pliku edytor.ini w folderze dodatku: wiersz "Nazwa=wartość" na ustawienie.
+	/// Ustawienia edytora w pliku edytor.ini w folderze, z którego wczytano dodatek (CodeBase, nie kopia w tle):
+	/// wiersz "Nazwa=wartość" na ustawienie.
 	/// </summary>
 	public static class EdytorConfiguration
 	{
-		public static string SavePath = Path.GetDirectoryName(typeof(EdytorConfiguration).Assembly.Location);
+		public static string SavePath = Path.GetDirectoryName(new Uri(typeof(EdytorConfiguration).Assembly.CodeBase).LocalPath);
 		public static AKT3.Classes.Configuration.Edytor.Edytor Edytor = new AKT3.Classes.Configuration.Edytor.Edytor();
 
 		private static string Plik => Path.Combine(SavePath, "edytor.ini");
