@@ -115,12 +115,13 @@ namespace AKT3Edytor.Tests
 			ArrayList oplaty = Oplaty();
 			oplaty.Add(Oplata("Opłata notarialna", 99.5m, "Wypisy"));
 			obslugaOplat.WstawGrupePobranaZBazy(oplaty);
+			AKT3.Classes.Configuration.EdytorConfiguration.Edytor.AddCurr = true;
 			Okna.Odpowiadaj(dodatek.BazaOplat, Okna.Okno<BazaOplatForm>(f =>
 			{
 				Wybierz(f, "darowizna");
 				Okna.Kliknij(f, "wstawButton");
 			}));
-			Assert.Equal("Pobrano:\rTaksa notarialna 1000,50\rPodatek VAT 230,12\rPodatek PCC 4000,00\rWypisy 99,50\rPodatek od darowizny 100,00\rAkt\r", dokument.Content.Text);
+			Assert.Equal("Pobrano:\rTaksa notarialna 1000,50\rPodatek VAT 230,12\rPodatek PCC 4000,00\rWypisy 99,50\rPodatek od darowizny 100,00 zł\rAkt\r", dokument.Content.Text);
 			DaneGrupyOplat[] dane = obslugaOplat.PobierzDaneGrupOplat().Cast<DaneGrupyOplat>().ToArray();
 			Assert.Equal(2, dane.Length);
 			Assert.Equal(new object[] { 200000m, 1100m, 230.12m, 4000m, 2.0, -1, 0m },

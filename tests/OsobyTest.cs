@@ -56,7 +56,8 @@ namespace AKT3Edytor.Tests
 			Assert.Equal(new[] { "Jan", "KOWALSKI", "syn Adama, PESEL 80010112345" }, new[] { osoba.Name, osoba.Surname, osoba.Text });
 			Assert.Equal("80010112345", Klienci().Rows[0]["pesel"]);
 
-			// Klient wybrany z kartoteki: karta pokazuje jego dane, OK poprawia go w kartotece.
+			// Klient wybrany z kartoteki: karta pokazuje jego dane, OK poprawia go w kartotece; nazwisko pierwsze (SurnameBf).
+			AKT3.Classes.Configuration.EdytorConfiguration.Edytor.SurnameBf = true;
 			word.Selection.SetRange(0, 0);
 			Okna.Odpowiadaj(dodatek.WstawOsobeZBazy, Okna.Okno<KlientForm26>(f =>
 			{
@@ -65,7 +66,7 @@ namespace AKT3Edytor.Tests
 				Okna.Kontrolka<TextBox>(f, "OpisTextBox").Text = "";
 				Okna.Kliknij(f, "okButton");
 			}));
-			Assert.StartsWith("Jan KOWALSKIStawili się:", dokument.Content.Text);
+			Assert.StartsWith("KOWALSKI JanStawili się:", dokument.Content.Text);
 			Assert.Equal(new[] { "KOWALSKI", "KOWALSKI" }, EdytorTools.getOsoby().Cast<ClientFromDoc>().Select(o => o.Surname));
 			Assert.Equal(1, Klienci().Rows.Count);
 			Assert.Equal("", Klienci().Rows[0]["opis"]);
