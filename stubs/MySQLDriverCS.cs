@@ -67,7 +67,6 @@ namespace MySQLDriverCS
 		public bool Read() => ++wiersz < tabela.Rows.Count;
 
 		public object this[string name] => tabela.Rows[wiersz][name];
-		public object this[int i] => tabela.Rows[wiersz][i];
 
 		/// <summary>Tabela odczytanych wierszy.</summary>
 		public DataTable GetSchemaTable() => tabela;

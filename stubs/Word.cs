@@ -42,20 +42,16 @@ namespace Microsoft.Office.Interop.Word
 		public Selection Selection => ActiveDocument.Selection;
 	}
 
-	public class Documents : IEnumerable
+	public class Documents
 	{
 		private readonly Application app;
-		private readonly List<Document> lista = new List<Document>();
 		internal Document Active;
 
 		internal Documents(Application app) { this.app = app; }
 
-		public int Count => lista.Count;
-
 		public Document Add()
 		{
 			Active = new Document(app);
-			lista.Add(Active);
 			return Active;
 		}
 
@@ -67,8 +63,6 @@ namespace Microsoft.Office.Interop.Word
 			doc.Selection.SetRange(0, 0);
 			return doc;
 		}
-
-		public IEnumerator GetEnumerator() => lista.GetEnumerator();
 	}
 
 	public class Document
@@ -150,8 +144,8 @@ namespace Microsoft.Office.Interop.Word
 		}
 
 		public Document Document => doc;
-		public int Start { get => start; set => start = value; }
-		public int End { get => end; set => end = value; }
+		public int Start => start;
+		public int End => end;
 
 		public string Text
 		{
@@ -219,7 +213,6 @@ namespace Microsoft.Office.Interop.Word
 	{
 		private readonly List<Paragraph> akapity;
 		internal Paragraphs(List<Paragraph> akapity) { this.akapity = akapity; }
-		public int Count => akapity.Count;
 		public IEnumerator GetEnumerator() => akapity.GetEnumerator();
 	}
 
@@ -243,8 +236,6 @@ namespace Microsoft.Office.Interop.Word
 	public class Variables : IEnumerable
 	{
 		internal readonly List<Variable> lista = new List<Variable>();
-
-		public int Count => lista.Count;
 
 		/// <summary>Word trzyma wartości zmiennych jako tekst.</summary>
 		public Variable Add(string Name, ref object Value)
@@ -272,18 +263,14 @@ namespace Microsoft.Office.Interop.Word
 
 	public class Bookmark
 	{
-		private readonly Bookmarks zakladki;
-
-		internal Bookmark(Bookmarks zakladki, string name, Range range)
+		internal Bookmark(string name, Range range)
 		{
-			this.zakladki = zakladki;
 			Name = name;
 			Range = range;
 		}
 
 		public string Name { get; }
 		public Range Range { get; }
-		public void Delete() => zakladki.lista.Remove(this);
 	}
 
 	public class Bookmarks : IEnumerable
@@ -299,7 +286,7 @@ namespace Microsoft.Office.Interop.Word
 		{
 			lista.RemoveAll(b => b.Name.Equals(Name, StringComparison.OrdinalIgnoreCase));
 			Range r = (Range)Range;
-			Bookmark zakladka = new Bookmark(this, Name, new Range(doc, r.Start, r.End));
+			Bookmark zakladka = new Bookmark(Name, new Range(doc, r.Start, r.End));
 			lista.Add(zakladka);
 			return zakladka;
 		}
@@ -308,11 +295,9 @@ namespace Microsoft.Office.Interop.Word
 
 		public Bookmark Item(ref object Index)
 		{
-			string nazwa = Index as string;
-			Bookmark zakladka = nazwa != null
-				? lista.FirstOrDefault(b => b.Name.Equals(nazwa, StringComparison.OrdinalIgnoreCase))
-				: lista.OrderBy(b => b.Range.Start).ElementAtOrDefault(Convert.ToInt32(Index) - 1);
-			return zakladka ?? throw new ArgumentException("Nie ma zakładki " + Index + ".");
+			string nazwa = (string)Index;
+			return lista.FirstOrDefault(b => b.Name.Equals(nazwa, StringComparison.OrdinalIgnoreCase))
+				?? throw new ArgumentException("Nie ma zakładki " + nazwa + ".");
 		}
 
 		/// <summary>Zakładki w kolejności w dokumencie.</summary>

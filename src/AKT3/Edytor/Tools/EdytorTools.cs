@@ -119,11 +119,10 @@ namespace AKT3.Edytor.Tools
 		public static OplataTextControlObject getOplata(DataTable tabela)
 		{
 			DataRow w = tabela.Rows[0];
-			OplataTextControlObject oplata = new OplataTextControlObject(int.Parse((string)w["id_oplaty"]), int.Parse((string)w["id_dok"]),
+			return new OplataTextControlObject(int.Parse((string)w["id_oplaty"]), int.Parse((string)w["id_dok"]),
 				(string)w["rodzaj"], decimal.Parse((string)w["kwota"], CultureInfo.InvariantCulture), (string)w["uwagi"],
 				(string)w["tekst_rtf"], (string)w["tekst"], "", decimal.Parse((string)w["wartosc_przedmiotu"], CultureInfo.InvariantCulture),
 				(string)w["naglowek"] == "1", int.Parse((string)w["grupa"]), double.Parse((string)w["stawka"], CultureInfo.InvariantCulture));
-			return oplata;
 		}
 
 		/// <summary>Wpisuje tekst w miejscu zaznaczenia i zwraca jego zakres.</summary>
