@@ -19,11 +19,6 @@ namespace AKT3Edytor.Tests
 			DataBaseEx.Query("INSERT INTO uslugodawca VALUES('7', 'Anna', 'Nowak')");
 		}
 
-		private void DodajZmienna(string nazwa, object wartosc)
-		{
-			dokument.Variables.Add(nazwa, ref wartosc);
-		}
-
 		private static DataTable Tabela(string nazwa)
 		{
 			return DataBaseEx.Query("SELECT * FROM " + nazwa).GetSchemaTable();

@@ -7,11 +7,6 @@ namespace AKT3Edytor.Tests
 {
 	public class StatystykaTest : TestEdytora
 	{
-		private void DodajZmienna(string nazwa, object wartosc)
-		{
-			dokument.Variables.Add(nazwa, ref wartosc);
-		}
-
 		[Fact]
 		public void Statystyka_ZapisujeRodzajeIGlownyAPotemJePokazuje()
 		{

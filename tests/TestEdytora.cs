@@ -25,6 +25,11 @@ namespace AKT3Edytor.Tests
 			return dokument;
 		}
 
+		protected void DodajZmienna(string nazwa, object wartosc)
+		{
+			dokument.Variables.Add(nazwa, ref wartosc);
+		}
+
 		protected string Zmienna(string nazwa)
 		{
 			foreach (Word.Variable v in dokument.Variables)
