@@ -1,4 +1,5 @@
 -- Schemat bazy AKT3 (MariaDB/MySQL, utf8mb4): tabele, z których korzysta edytor.
+SET NAMES utf8mb4;
 DROP DATABASE IF EXISTS akt3;
 CREATE DATABASE akt3 CHARACTER SET utf8mb4 COLLATE utf8mb4_polish_ci;
 CREATE USER IF NOT EXISTS 'akt3'@'%' IDENTIFIED BY 'akt3';
