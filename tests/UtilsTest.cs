@@ -27,6 +27,7 @@ namespace AKT3Edytor.Tests
 		[InlineData("12,50 zł", 0, "dwanaście złotych i pięćdziesiąt groszy")]
 		[InlineData("100m2", 0, "sto metrów kwadratowych")]
 		[InlineData("3m3", 0, "trzy metry szescienne")]
+		[InlineData("12m3", 0, "dwanaście metrów szesciennych")]
 		[InlineData("15%", 0, "piętnaście procent")]
 		[InlineData("15/16", 0, "piętnaście przez szesnaście")]
 		[InlineData("15/16", 1, "piętnaście szesnastych")]

@@ -1318,6 +1318,10 @@ namespace AKT3.Edytor.Tools
 					{
 						writtenValue = writtenValue +"metrów kwadratowych "; 
 					}
+					if(capacity)
+					{
+						writtenValue = writtenValue +"metrów szesciennych "; 
+					}
 					if(procenty)
 					{
 						writtenValue = writtenValue +"procent "; 
