@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
-# Buduje i uruchamia testy: Mono, konsola xunit (net48), Xvfb, kultura pl-PL. Baza: najpierw db/start.sh.
+# Uruchamia bazę (db/start.sh), buduje i uruchamia testy: Mono, konsola xunit (net48), Xvfb, kultura pl-PL.
 set -eu
 cd "$(dirname "$0")/.."
+bash db/start.sh
 dotnet build tests/AKT3Edytor.Tests.csproj -nologo -v q
 PAKIETY=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')
 WYNIKI=$(mktemp)
