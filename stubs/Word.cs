@@ -257,8 +257,12 @@ namespace Microsoft.Office.Interop.Word
 			return zmienna ?? throw new ArgumentException("Nie ma zmiennej " + Index + ".");
 		}
 
-		/// <summary>Wylicza kopię listy, więc usunięcie wyliczanej zmiennej nie przerywa wyliczania.</summary>
-		public IEnumerator GetEnumerator() => lista.ToList().GetEnumerator();
+		/// <summary>Wylicza po numerach, jak Word: usunięcie wyliczanej zmiennej przesuwa na jej miejsce następną.</summary>
+		public IEnumerator GetEnumerator()
+		{
+			for (int i = 0; i < lista.Count; i++)
+				yield return lista[i];
+		}
 	}
 
 	public class Bookmark
@@ -300,8 +304,8 @@ namespace Microsoft.Office.Interop.Word
 				?? throw new ArgumentException("Nie ma zakładki " + nazwa + ".");
 		}
 
-		/// <summary>Zakładki w kolejności w dokumencie.</summary>
-		public IEnumerator GetEnumerator() => lista.OrderBy(b => b.Range.Start).ToList().GetEnumerator();
+		/// <summary>Zakładki według nazwy, jak w Wordzie ("osoba10" przed "osoba2").</summary>
+		public IEnumerator GetEnumerator() => lista.OrderBy(b => b.Name, StringComparer.OrdinalIgnoreCase).ToList().GetEnumerator();
 	}
 
 	/// <summary>Właściwości dokumentu; czytane przez InvokeMember("Item", nazwa), potem "Value".</summary>

@@ -58,6 +58,40 @@ namespace AKT3Edytor.Tests
 			Assert.Empty(EdytorTools.getStat());
 		}
 
+		[Fact]
+		public void Statystyka_ZachowujeWybranyTypGlowny()
+		{
+			Otworz("Akt\r");
+			DodajZmienna("mainStat4", 4);
+			DodajZmienna("stat15", 15);
+			string glowny = null;
+			Okna.Odpowiadaj(dodatek.Statystyka, Okna.Okno<OkreslanieStatystykiForm>(f =>
+			{
+				CheckedListBox types = Okna.Kontrolka<CheckedListBox>(f, "types");
+				ComboBox main = Okna.Kontrolka<ComboBox>(f, "main");
+				glowny = (string)main.SelectedItem;
+				types.SetItemChecked(types.Items.IndexOf("08 Ustanowienie hipoteki"), true);
+				types.SetItemChecked(types.Items.IndexOf("02 Umowy sprzedaży nieruchomości"), true);
+				main.SelectedIndex = main.Items.IndexOf("15 Pełnomocnictwa");
+				types.SetItemChecked(types.Items.IndexOf("08 Ustanowienie hipoteki"), false);
+				Okna.Kliknij(f, "zapiszButton");
+			}));
+			Assert.Equal("04 Umowy darowizny", glowny);
+			Assert.Equal(new[] { 15, 2, 4 }, EdytorTools.getStat());
+		}
+
+		[Fact]
+		public void Statystyka_PomijaNieznanyRodzajIZostawiaInneZmienne()
+		{
+			Otworz("Akt\r");
+			DodajZmienna("dataOstatniejZmiany", "10-12-2026");
+			DodajZmienna("mainStat99", 99);
+			DodajZmienna("stat9", 9);
+			Okna.Odpowiadaj(dodatek.Statystyka, Okna.Okno<OkreslanieStatystykiForm>(f => Okna.Kliknij(f, "zapiszButton")));
+			Assert.Equal(new[] { 9 }, EdytorTools.getStat());
+			Assert.Equal("10-12-2026", Zmienna("dataOstatniejZmiany"));
+		}
+
 		private static void Odznacz(OkreslanieStatystykiForm f, string rodzaj)
 		{
 			CheckedListBox types = Okna.Kontrolka<CheckedListBox>(f, "types");

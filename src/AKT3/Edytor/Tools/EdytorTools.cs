@@ -63,6 +63,12 @@ namespace AKT3.Edytor.Tools
 			return Dokument.Variables.Item(ref index);
 		}
 
+		/// <summary>Czy to zmienna statystyki o danym przedrostku i numerze rodzaju ("mainStat15", "stat4").</summary>
+		public static bool isStat(string name, string prefix)
+		{
+			return Regex.IsMatch(name, "^" + prefix + @"\d+$");
+		}
+
 		/// <summary>Rodzaje czynności zapisane przez formularz statystyki, główny pierwszy.</summary>
 		public static int[] getStat()
 		{
@@ -70,9 +76,9 @@ namespace AKT3.Edytor.Tools
 			ArrayList pozostale = new ArrayList();
 			foreach (Word.Variable v in Dokument.Variables)
 			{
-				if (v.Name.StartsWith("mainStat"))
+				if (isStat(v.Name, "mainStat"))
 					glowne.Add(Convert.ToInt32(v.Value));
-				else if (v.Name.StartsWith("stat"))
+				else if (isStat(v.Name, "stat"))
 					pozostale.Add(Convert.ToInt32(v.Value));
 			}
 			glowne.AddRange(pozostale);
@@ -246,7 +252,7 @@ namespace AKT3.Edytor.Tools
 						TekstZakladki("opis" + numer).Trim(), zakladka.Range.Start));
 				}
 			}
-			return osoby;
+			return new ArrayList(osoby.Cast<ClientFromDoc>().OrderBy(o => o.pozycjaWDokumencie).ToList());
 		}
 
 		private static string TekstZakladki(string nazwa)

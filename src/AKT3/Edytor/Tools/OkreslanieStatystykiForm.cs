@@ -4,6 +4,7 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 
 using Word = Microsoft.Office.Interop.Word;
@@ -115,6 +116,7 @@ namespace AKT3.Edytor.Tools
 			main.Items.Clear();
 			
 			int ind = 0;
+			Rodzaj nadrzedny = null;
 			
 			for (int j = 0; j < rodzaje.Count; j++) {
 			
@@ -128,10 +130,12 @@ namespace AKT3.Edytor.Tools
 					} else {
 						types2.SetItemChecked((i - types.Items.Count), true);				
 					}
-					int k = main.Items.Add( $"{r}" );
-					if (r.CzyNadrzedny) ind = k;
+					main.Items.Add( $"{r}" );
+					if (r.CzyNadrzedny) nadrzedny = r;
 				}
 			}
+			
+			if (nadrzedny != null) ind = main.Items.IndexOf( $"{nadrzedny}" );
 			
 			if (main.Items.Count > 0) {
 			
@@ -192,7 +196,7 @@ namespace AKT3.Edytor.Tools
 		{
 			for (int i = 0; i < rodzaje.Count; i++) {
 
-				if (i == main.SelectedIndex) {
+				if ($"{rodzaje[i]}".Equals(main.SelectedItem)) {
 				    rodzaje[i].CzyNadrzedny = true;			
 				}
 				else {
@@ -403,7 +407,7 @@ namespace AKT3.Edytor.Tools
 			
 				object oldIndex;
 				
-				IEnumerator en = mWordDocument.Variables.GetEnumerator();
+				IEnumerator en = mWordDocument.Variables.Cast<Word.Variable>().ToList().GetEnumerator();
 				
 				Word.Variable statVar;
 				
@@ -411,7 +415,7 @@ namespace AKT3.Edytor.Tools
 
 					statVar = (Word.Variable)en.Current;
 
-					if (statVar.Name.IndexOf("mainStat") != -1 || statVar.Name.IndexOf("stat") != -1) {
+					if (EdytorTools.isStat(statVar.Name, "mainStat") || EdytorTools.isStat(statVar.Name, "stat")) {
 					
 						oldIndex = statVar.Index;
 						mWordDocument.Variables.Item(ref oldIndex).Delete();
@@ -449,18 +453,6 @@ namespace AKT3.Edytor.Tools
             }
 			Word.Document mWordDocument = EdytorTools.mWordApp.ActiveDocument;
 			
-			if (EdytorTools.existsName("mainStat")) {
-				
-				object name = "mainStat";
-				Word.Variable mainVar = mWordDocument.Variables.Item(ref name);
-				
-				int mainEntry = Convert.ToInt32( mainVar.Value );
-				
-				if (mainEntry != -1) {
-					main.SelectedIndex = main.Items.IndexOf( getDocumentType( mainEntry ) );
-				}
-			}
-			
 			IEnumerator en = mWordDocument.Variables.GetEnumerator();
 			Word.Variable statVar;
 			int index;
@@ -469,11 +461,15 @@ namespace AKT3.Edytor.Tools
 
 				statVar = (Word.Variable)en.Current;
 				
-				if (statVar.Name.IndexOf("mainStat") != -1 || statVar.Name.IndexOf("stat") != -1) {
+				if (EdytorTools.isStat(statVar.Name, "mainStat") || EdytorTools.isStat(statVar.Name, "stat")) {
 				
 					int stat = Convert.ToInt32(statVar.Value);
 					
 					string doc = getDocumentType(stat);
+					
+					if (doc == null) {
+						continue;
+					}
 					
 					index = types.Items.IndexOf( doc );
 					
@@ -488,6 +484,19 @@ namespace AKT3.Edytor.Tools
 					
 						types.SetSelected( index, true );
 						types.SetItemCheckState(index, CheckState.Checked);
+					}
+				}
+			}
+			
+			// Typ główny zaznacza się po zaznaczeniu wszystkich rodzajów (każdy zaznaczony staje się główny).
+			foreach (Word.Variable mainVar in mWordDocument.Variables) {
+				
+				if (EdytorTools.isStat(mainVar.Name, "mainStat")) {
+				
+					int mainEntry = Convert.ToInt32( mainVar.Value );
+					
+					if (getDocumentType( mainEntry ) != null) {
+						main.SelectedIndex = main.Items.IndexOf( getDocumentType( mainEntry ) );
 					}
 				}
 			}
