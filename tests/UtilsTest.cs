@@ -25,6 +25,8 @@ namespace AKT3Edytor.Tests
 
 		[Theory]
 		[InlineData("12,50 zł", 0, "dwanaście złotych i pięćdziesiąt groszy")]
+		[InlineData("0,50 zł", 0, "zero i pięćdziesiąt groszy")]
+		[InlineData("1 zł", 0, "jeden złoty")]
 		[InlineData("100m2", 0, "sto metrów kwadratowych")]
 		[InlineData("3m3", 0, "trzy metry szescienne")]
 		[InlineData("12m3", 0, "dwanaście metrów szesciennych")]

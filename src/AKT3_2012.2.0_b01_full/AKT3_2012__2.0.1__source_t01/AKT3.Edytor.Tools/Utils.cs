@@ -172,7 +172,7 @@ namespace AKT3.Edytor.Tools
 			new string[]{"sześćsetna", 					      "sześćsetne", 					"sześćsetnych"},
 			new string[]{"siedemsetna", 				      "siedemsetne", 					"siedemsetnych"},
 			new string[]{"osiemsetna",                        "osiemsetne", 					"osiemsetnych"},//800
-			new string[]{"dziewięćsetna", 				"dziewięćsetna", 					"dziewięćsetnych"}
+			new string[]{"dziewięćsetna", 				"dziewięćsetne", 					"dziewięćsetnych"}
 		};
 						  					   
 		private static string[][] lpzX1000k = new string[][]
@@ -336,6 +336,7 @@ namespace AKT3.Edytor.Tools
 			thousandsDeclined.Add(1000, "tysięcznego");
 			thousandsDeclined.Add(2000, "dwutysięcznego");
 			thousandsDeclined.Add(3000, "trzytysięcznego");
+			thousandsDeclined.Add(4000, "czterotysięcznego");
 
 			hundredsDeclined.Add(100, "setnego");
 			hundredsDeclined.Add(200, "dwusetnego");
@@ -563,7 +564,7 @@ namespace AKT3.Edytor.Tools
 					break;
 				}
 			}
-			while(df1Ind != -1 || df3Ind != -1 || df2Ind <= 0 || numberWords.IndexOf(df[toRemIndex][1], df2Ind + 1) != -1);
+			while(df1Ind != -1 || df3Ind != -1 || df2Ind > 0 && numberWords.IndexOf(df[toRemIndex][1], df2Ind + 1) != -1);
 			return numberWords;
 		}
 
@@ -658,6 +659,8 @@ namespace AKT3.Edytor.Tools
 						MessageBox.Show("Podano liczbę w nieprawidłowej postaci!");
 					if(ex is OverflowException)
 						MessageBox.Show("Podano liczbę za dużą lub za małą!");
+					if(!(ex is FormatException) && !(ex is OverflowException))
+						throw;
 				}
 			}
 			else
@@ -828,12 +831,12 @@ namespace AKT3.Edytor.Tools
 
 			if(L < 22)
 			{
-				if(L == 1)
+				if(L == 1 && words.Length == 0)
 					words = p[0]+" ";
 				else
 				{
-					words +=lgz21[L]+" ";//dwie tysiac; 
-					if(L < 5)
+					words +=lgp21[L]+" ";//dwa tysiące
+					if(L > 1 && L < 5)
 						words = words + p[1]+" ";
 					else
 						words = words + p[2]+" ";
@@ -1006,6 +1009,10 @@ namespace AKT3.Edytor.Tools
 					isTrue = true;
 				}
 			}//if
+			else
+			{
+				isTrue = false;
+			}
 
 			if(isTrue && currency)
 			{		
