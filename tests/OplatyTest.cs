@@ -46,21 +46,33 @@ namespace AKT3Edytor.Tests
 			return DataBaseEx.Query("SELECT nazwa_listy FROM lista ORDER BY id_listy").GetSchemaTable().Rows.Cast<System.Data.DataRow>().Select(w => (string)w[0]).ToArray();
 		}
 
-		private void Zapisz(string nazwa, params Okna.Odpowiedz[] pytania)
+		/// <summary>Połączenia konta akt3 otwarte na serwerze (także te w puli sterownika).</summary>
+		private static string Polaczenia()
 		{
+			return (string)DataBaseEx.Query("SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER = 'akt3'").GetSchemaTable().Rows[0][0];
+		}
+
+		/// <summary>Zapisuje opłaty dokumentu jako grupę; zwraca wiersze listy opłat po zapisie.</summary>
+		private string[][] Zapisz(string nazwa, params Okna.Odpowiedz[] pytania)
+		{
+			string[][] wiersze = null;
 			Okna.Odpowiadaj(dodatek.BazaOplat, new[] { Okna.Okno<BazaOplatForm>(f =>
 			{
 				Okna.Kontrolka<TextBox>(f, "nazwaTextBox").Text = nazwa;
 				Okna.Kliknij(f, "zapiszButton");
+				wiersze = Wiersze(f);
 				Okna.Kliknij(f, "zamknijButton");
 			}) }.Concat(pytania).ToArray());
+			return wiersze;
 		}
 
 		[Fact]
 		public void Zapisz_ZapisujeOplatyDokumentuJakoGrupeIPytaPrzedNadpisaniem()
 		{
 			obslugaOplat.WstawGrupePobranaZBazy(Oplaty());
+			string polaczenia = Polaczenia();
 			Zapisz("sprzedaż");
+			Assert.Equal(polaczenia, Polaczenia());
 			string[][] wiersze = null;
 			Okna.Odpowiadaj(dodatek.BazaOplat, Okna.Okno<BazaOplatForm>(f =>
 			{
@@ -73,7 +85,7 @@ namespace AKT3Edytor.Tests
 			Assert.Equal(new[] { "4", "Opłata PCC", "Podatek PCC", "4000,00" }, wiersze[3]);
 
 			obslugaOplat.OplatyDokumentu().RemoveAt(0);
-			Zapisz("sprzedaż", Okna.Komunikat("Lista o podanej nazwie już istnieje", DialogResult.No));
+			Assert.Equal(3, Zapisz("sprzedaż", Okna.Komunikat("Lista o podanej nazwie już istnieje", DialogResult.No)).Length);
 			Zapisz("sprzedaż", Okna.Komunikat("Lista o podanej nazwie już istnieje", DialogResult.Yes));
 			Assert.Equal(new[] { "sprzedaż" }, Grupy());
 			Assert.Equal("3", DataBaseEx.Query("SELECT COUNT(*) FROM oplata_dok").GetSchemaTable().Rows[0][0]);

@@ -92,6 +92,7 @@ namespace AKT3Edytor.Tests
 		[Theory]
 		[InlineData("KOWALSKI Jan, syn Adama", "Jan", "KOWALSKI")]
 		[InlineData("Pani Anna KOWALSKA – NOWAK, córka Jana", "Anna", "KOWALSKA-NOWAK")]
+		[InlineData("KOWALSKA – NOWAK Anna, córka Jana", "Anna", "KOWALSKA-NOWAK")]
 		[InlineData("Jan Maria KOWALSKI, syn Adama", "Jan Maria", "KOWALSKI")]
 		public void PrzeksztalcWOsobe_RozpoznajeImieINazwisko(string tekst, string imie, string nazwisko)
 		{

@@ -53,6 +53,7 @@ namespace AKT3Edytor.Tests
 			Assert.Contains("DescBelow=False", ini);
 			Assert.Contains("DateSeparator=.", ini);
 			Assert.Contains("Ip=127.0.0.1", ini);
+			Assert.Contains("Haslo=akt3", ini);
 
 			bool nazwiskoPierwsze = false;
 			string separator = null, skarbowa = null;
@@ -82,6 +83,12 @@ namespace AKT3Edytor.Tests
 		public void OdswiezUstawieniaZRepertorium_ZapisujeNajnowszyPlikZBazyIGoCzyta()
 		{
 			DataBaseEx.Query("DELETE FROM ustawienia_ini");
+			Okna.Odpowiadaj(dodatek.Ustawienia, Okna.Okno<UstawieniaForm>(f =>
+			{
+				Zakladka(f, "tabPage7");
+				Okna.Kliknij(f, "LoadIniZDBBT");
+				f.Close();
+			}), Okna.Komunikat("Brak jest jakichkolwiek ustawień w bazie"));
 			DataBaseEx.Query("INSERT INTO ustawienia_ini VALUES('', 'Numeracja=stara')");
 			DataBaseEx.Query("INSERT INTO ustawienia_ini VALUES('', 'Numeracja=roczna\nRepertorium=A')");
 			Okna.Odpowiadaj(dodatek.Ustawienia, Okna.Okno<UstawieniaForm>(f =>

@@ -25,17 +25,17 @@ namespace AKT3Edytor
 
 		public void WstawDate()
 		{
-			new WstawDateForm(false).ShowDialog();
+			using (WstawDateForm form = new WstawDateForm(false)) form.ShowDialog();
 		}
 
 		public void WstawDateDokumentu()
 		{
-			new WstawDateForm(true).ShowDialog();
+			using (WstawDateForm form = new WstawDateForm(true)) form.ShowDialog();
 		}
 
 		public void Statystyka()
 		{
-			new OkreslanieStatystykiForm().ShowDialog();
+			using (OkreslanieStatystykiForm form = new OkreslanieStatystykiForm()) form.ShowDialog();
 		}
 
 		public void BazaOplat()
@@ -43,12 +43,12 @@ namespace AKT3Edytor
 			ArrayList kopia = new ArrayList();
 			foreach (OplataTextControlObject o in obslugaOplat.OplatyDokumentu())
 				kopia.Add(new OplataTextControlObject(o));
-			new BazaOplatForm(kopia).ShowDialog();
+			using (BazaOplatForm form = new BazaOplatForm(kopia)) form.ShowDialog();
 		}
 
 		public void Ustawienia()
 		{
-			new UstawieniaForm().ShowDialog();
+			using (UstawieniaForm form = new UstawieniaForm()) form.ShowDialog();
 		}
 
 		public void WstawOsobeZBazy()
@@ -64,7 +64,7 @@ namespace AKT3Edytor
 		/// <summary>Pokazuje dane aktu; OK zapisuje je jako wpis do repertorium.</summary>
 		public void ZapiszDoRepertorium()
 		{
-			ZapiszDoRepertoriumForm form = new ZapiszDoRepertoriumForm();
+			using ZapiszDoRepertoriumForm form = new ZapiszDoRepertoriumForm();
 			if (form.ShowDialog() != DialogResult.OK)
 				return;
 			ListView.ListViewItemCollection dane = form.listView1.Items;

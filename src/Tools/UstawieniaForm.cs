@@ -1105,7 +1105,7 @@ namespace AKT3.Edytor.Tools
         private void LoadIniZDBBT_Click(object sender, System.EventArgs e)
         {
 
-            int ID_UST = Convert.ToInt32(DataBaseEx.QueryDs("SELECT MAX(id_ust_ini) FROM `ustawienia_ini`").Tables[0].Rows[0][0].ToString());
+            int ID_UST = Convert.ToInt32(DataBaseEx.QueryDs("SELECT IFNULL(MAX(id_ust_ini), 0) FROM `ustawienia_ini`").Tables[0].Rows[0][0].ToString());
             if (ID_UST > 0)
             {
                 UstawieniaIni Ustawienia = new UstawieniaIni(ID_UST);

@@ -77,6 +77,7 @@ public OplataTextControlObject(int lpPar, int feeDocIdPar, string rodzajPar, dec
 /// <param name="orig">Obiekt wejściowy.</param>
 public OplataTextControlObject (OplataTextControlObject orig)
 {
+	NrGrupyOplat = orig.NrGrupyOplat;
 	SubjectValue = orig.SubjectValue;
 	Rodzaj = orig.Rodzaj;
 	Kwota = orig.Kwota;

@@ -6,6 +6,7 @@ namespace AKT3.Classes.Configuration.Edytor
 	public class Edytor
 	{
 		public string Ip = "localhost";
+		public string Uzytkownik = "akt3", Haslo = "";
 		public int Paraligin, StringAligin;
 		public bool SurnameBf, AddCurr, DescBelow = true, DateAfter, NumberAfter, DelPartText, DelosText, LinePerson;
 		public string DateSeparator = "-";

@@ -1,14 +1,16 @@
 using System.Data;
+using AKT3.Classes.Configuration;
 using MySQLDriverCS;
 
 namespace AKT3.Classes.DataBase
 {
 	/// <summary>
-	/// Dostęp do bazy AKT3 na serwerze IpAddress.Ip: każde zapytanie na własnym połączeniu.
+	/// Dostęp do bazy AKT3 na serwerze IpAddress.Ip, kontem z ustawień edytora: każde zapytanie na własnym połączeniu.
 	/// </summary>
 	public static class DataBaseEx
 	{
-		internal const string Polaczenie = "Database=akt3;User ID=akt3;Password=akt3;CharSet=utf8mb4;TreatTinyAsBoolean=false;Server=";
+		internal static string Polaczenie => "Database=akt3;User ID=" + EdytorConfiguration.Edytor.Uzytkownik + ";Password="
+			+ EdytorConfiguration.Edytor.Haslo + ";CharSet=utf8mb4;TreatTinyAsBoolean=false;Server=";
 
 		public static MySQLDataReader Query(string sql)
 		{

@@ -596,6 +596,7 @@ namespace AKT3.Edytor.Oplaty
       catch (Exception e)
       {
         MessageBox.Show(e.Message);
+        bazaDanych.CloseConnection();
         return false;
       }
       try
@@ -605,6 +606,7 @@ namespace AKT3.Edytor.Oplaty
       catch (Exception e)
       {
         MessageBox.Show(e.Message);
+        bazaDanych.CloseConnection();
         return false;
       }
       if (tabela.Rows.Count > 0)
@@ -620,6 +622,7 @@ namespace AKT3.Edytor.Oplaty
             catch (Exception e)
             {
               MessageBox.Show(e.Message);
+              bazaDanych.CloseConnection();
               return false;
             }
 
@@ -630,6 +633,7 @@ namespace AKT3.Edytor.Oplaty
             catch (Exception e)
             {
               MessageBox.Show(e.Message);
+              bazaDanych.CloseConnection();
               return false;
             }
           }
@@ -685,6 +689,7 @@ namespace AKT3.Edytor.Oplaty
         catch (Exception e)
         {
           MessageBox.Show(e.Message);
+          bazaDanych.CloseConnection();
           return false;
         }
 
@@ -695,6 +700,7 @@ namespace AKT3.Edytor.Oplaty
         catch (Exception e)
         {
           MessageBox.Show(e.Message);
+          bazaDanych.CloseConnection();
           return false;
         }
 
@@ -705,6 +711,7 @@ namespace AKT3.Edytor.Oplaty
         catch (Exception)
         {
           MessageBox.Show("Błąd podczas odczytu ostatniego id", "UWAGA");
+          bazaDanych.CloseConnection();
           return false;
         }
         masterId[i] = tabela.Rows[0][0].ToString();
@@ -718,11 +725,13 @@ namespace AKT3.Edytor.Oplaty
         catch (Exception e)
         {
           MessageBox.Show(e.Message);
+          bazaDanych.CloseConnection();
           return false;
         }
 
       }
 
+      bazaDanych.CloseConnection();
       return true;
     }
     private bool WstawGrupeDoBazy(string newListNamePar)
@@ -818,7 +827,8 @@ namespace AKT3.Edytor.Oplaty
         MessageBox.Show("Brak zdefiniowanych opłat", "Uwaga", MessageBoxButtons.OK);
         return;
       }
-      WstawGrupeDoBazy(this.nazwaTextBox.Text);
+      if (!WstawGrupeDoBazy(this.nazwaTextBox.Text))
+        return;
       PobierzZBazyNazwyGrup();
       oplatyListView.Items.Clear();
       OdswiezOplatyListView();

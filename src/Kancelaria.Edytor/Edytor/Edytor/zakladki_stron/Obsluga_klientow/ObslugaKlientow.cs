@@ -43,7 +43,7 @@ namespace AKT3.Edytor.Osoby
                         areguments = keywords[i].Split(new char[2] { ',', ' ' });
                         foreach (string value in areguments)
                         {
-                            for (int j = 0; j < area.Length - 1; j++)
+                            for (int j = 0; j < area.Length - (i < 3 ? 1 : 0); j++)
                             {
                                 if (value.Equals(area[j]))
                                 {
@@ -192,9 +192,9 @@ namespace AKT3.Edytor.Osoby
             {
                 docText = docText.Replace("Pan ", "");
             }
-            if (docText.IndexOf("Pani") != -1)
+            if (docText.IndexOf("Pani ") != -1)
             {
-                docText = docText.Replace("Pani", "");
+                docText = docText.Replace("Pani ", "");
             }
             docText = docText.Trim();
 
@@ -216,14 +216,16 @@ namespace AKT3.Edytor.Osoby
                     if (capitalExist)
                     {
                         surnameText = docStrings[i];
+                        int nameIndex = i + 1;
                         if (docStrings.GetLength(0) > i + 2 && docStrings[i + 1].Length == 1 &&
                             8211 == char.Parse(docStrings[i + 1]) && EdytorTools.isCapital(docStrings[i + 2]))
                         {
                             surnameText += '-' + docStrings[i + 2].Replace(",", "");
+                            nameIndex = i + 3;
                         }
                         if (i == 0)
                         {
-                            nameText = docStrings[i + 1].Replace(",", "");
+                            nameText = nameIndex < docStrings.Length ? docStrings[nameIndex].Replace(",", "") : "";
                             break;
                         }
                         else if (i == 1)
