@@ -79,24 +79,25 @@ namespace AKT3Edytor.Tests
 			Assert.EndsWith("(02.03.2026)Akt\r", dokument.Content.Text);
 		}
 
+		/// <summary>Klika "Odśwież ustawienia z repertorium" i czeka na komunikat.</summary>
+		private void OdswiezZRepertorium(string komunikat)
+		{
+			Okna.Odpowiadaj(dodatek.Ustawienia, Okna.Okno<UstawieniaForm>(f =>
+			{
+				Zakladka(f, "tabPage7");
+				Okna.Kliknij(f, "LoadIniZDBBT");
+				f.Close();
+			}), Okna.Komunikat(komunikat));
+		}
+
 		[Fact]
 		public void OdswiezUstawieniaZRepertorium_ZapisujeNajnowszyPlikZBazyIGoCzyta()
 		{
 			DataBaseEx.Query("DELETE FROM ustawienia_ini");
-			Okna.Odpowiadaj(dodatek.Ustawienia, Okna.Okno<UstawieniaForm>(f =>
-			{
-				Zakladka(f, "tabPage7");
-				Okna.Kliknij(f, "LoadIniZDBBT");
-				f.Close();
-			}), Okna.Komunikat("Brak jest jakichkolwiek ustawień w bazie"));
+			OdswiezZRepertorium("Brak jest jakichkolwiek ustawień w bazie");
 			DataBaseEx.Query("INSERT INTO ustawienia_ini VALUES('', 'Numeracja=stara')");
 			DataBaseEx.Query("INSERT INTO ustawienia_ini VALUES('', 'Numeracja=roczna\nRepertorium=A')");
-			Okna.Odpowiadaj(dodatek.Ustawienia, Okna.Okno<UstawieniaForm>(f =>
-			{
-				Zakladka(f, "tabPage7");
-				Okna.Kliknij(f, "LoadIniZDBBT");
-				f.Close();
-			}), Okna.Komunikat("Ustawienia zostały wczytane"));
+			OdswiezZRepertorium("Ustawienia zostały wczytane");
 			Assert.Equal("roczna", RepertoriumConfiguration2.Ustawienia["Numeracja"]);
 			Assert.Equal("A", RepertoriumConfiguration2.Ustawienia["Repertorium"]);
 		}

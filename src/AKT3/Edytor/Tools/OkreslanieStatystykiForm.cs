@@ -493,10 +493,10 @@ namespace AKT3.Edytor.Tools
 				
 				if (EdytorTools.isStat(mainVar.Name, "mainStat")) {
 				
-					int mainEntry = Convert.ToInt32( mainVar.Value );
+					string mainDoc = getDocumentType( Convert.ToInt32( mainVar.Value ) );
 					
-					if (getDocumentType( mainEntry ) != null) {
-						main.SelectedIndex = main.Items.IndexOf( getDocumentType( mainEntry ) );
+					if (mainDoc != null) {
+						main.SelectedIndex = main.Items.IndexOf( mainDoc );
 					}
 				}
 			}
