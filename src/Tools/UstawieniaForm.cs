@@ -1208,7 +1208,6 @@ namespace AKT3.Edytor.Tools
 
 		public void SaveIni(bool first)
 		{
-			string nazwaPliku=EdytorConfiguration.SavePath + "\\" + "edytor.ini";
 				if (first)
 				{
 					EdytorConfiguration.WriteConfiguration(first);

@@ -130,19 +130,13 @@ namespace AKT3.Edytor.Tools
 
         private static bool ValidateTextBoxContent(string content)
         {
-            decimal value;
-
-            System.Globalization.NumberFormatInfo formatProvider = new System.Globalization.NumberFormatInfo();
-            formatProvider.NumberDecimalSeparator = ",";
-            formatProvider.NumberDecimalDigits = 3;
-
             content = content.Trim();
             if (content == "")
                 return false;
 
             try
             {
-                value = decimal.Parse(content, System.Globalization.NumberStyles.Float);
+                decimal.Parse(content, System.Globalization.NumberStyles.Float);
                 return true;
             }
             catch (Exception ex)
@@ -168,11 +162,11 @@ namespace AKT3.Edytor.Tools
             {
                 if (EdytorConfiguration.Edytor.DateAfter)
                 {
-                    currentSelection.TypeText("(" + (string)docDate + ") " + Utils.dateInWords(dateTimePicker1.Value));
+                    currentSelection.TypeText("(" + docDate + ") " + Utils.dateInWords(dateTimePicker1.Value));
                 }
                 else
                 {
-                    currentSelection.TypeText(Utils.dateInWords(dateTimePicker1.Value) + " (" + (string)docDate + ")");
+                    currentSelection.TypeText(Utils.dateInWords(dateTimePicker1.Value) + " (" + docDate + ")");
                 }
             }
             else
@@ -181,11 +175,11 @@ namespace AKT3.Edytor.Tools
                 {
                     if (EdytorConfiguration.Edytor.DateAfter)
                     {
-                        currentSelection.TypeText("(" + (string)docDate + ") " + Utils.dateInWords(dateTimePicker1.Value));
+                        currentSelection.TypeText("(" + docDate + ") " + Utils.dateInWords(dateTimePicker1.Value));
                     }
                     else
                     {
-                        currentSelection.TypeText(Utils.dateInWords(dateTimePicker1.Value) + " (" + (string)docDate + ")");
+                        currentSelection.TypeText(Utils.dateInWords(dateTimePicker1.Value) + " (" + docDate + ")");
                     }
                 }
                 else
@@ -196,11 +190,11 @@ namespace AKT3.Edytor.Tools
                     {
                         if (EdytorConfiguration.Edytor.DateAfter)
                         {
-                            currentSelection.TypeText("(" + (string)docDate + ") " + Utils.dateInWords(dateTimePicker1.Value));
+                            currentSelection.TypeText("(" + docDate + ") " + Utils.dateInWords(dateTimePicker1.Value));
                         }
                         else
                         {
-                            currentSelection.TypeText(Utils.dateInWords(dateTimePicker1.Value) + " (" + (string)docDate + ")");
+                            currentSelection.TypeText(Utils.dateInWords(dateTimePicker1.Value) + " (" + docDate + ")");
                         }
                         if (EdytorTools.replaceVariable("documentdate", docDate) == false)
                         {
@@ -225,7 +219,7 @@ namespace AKT3.Edytor.Tools
 		private void WstawDateForm_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			int keyCode = System.Convert.ToInt32(e.KeyChar);
-			if(keyCode == 13)
+			if(keyCode == (int)Keys.Enter)
 			{
 				insertDocDate();
 			}

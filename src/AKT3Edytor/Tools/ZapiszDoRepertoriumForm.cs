@@ -452,15 +452,12 @@ namespace AKT3.Edytor.Tools
             nl  += '\r';
             nl	+= '\n';
 
-            ArrayList tekstParagrafow = new ArrayList();
-
             paragraphs = EdytorTools.getPar();
             tytul = tytul.Trim();
             if (tytul.Length > 0)
                 this.trescRichTextBox.Text = tytul +nl ;
             for(int i = 0; i < paragraphs.GetLength(0); i++)
             {
-                tekstParagrafow.Add(paragraphs[i,0]);
                 string text = paragraphs[i,1].ToString().Trim();
 				text = text.Replace ("--", "");
                 this.trescRichTextBox.Text += text + nl;
@@ -474,7 +471,7 @@ namespace AKT3.Edytor.Tools
 
         private void ZaladujOplaty()
         {
-            oplaty = (ArrayList) obslugaOplat.PobierzDaneGrupOplat() ;
+            oplaty = obslugaOplat.PobierzDaneGrupOplat();
             if (oplaty == null) return;
 
             foreach (DaneGrupyOplat dgo in oplaty)
@@ -507,7 +504,7 @@ namespace AKT3.Edytor.Tools
 		private void zaladujStrony()
 		{
 			this.strony = EdytorTools.getOsoby();
-			int lp=0;;
+			int lp=0;
 			foreach(ClientFromDoc osoba in this.strony)
 			{
 				this.osobyStronyListView.Items.Add(new ListViewItem(new string[]{(lp+1).ToString(),osoba.Surname,osoba.Name, osoba.Text}));

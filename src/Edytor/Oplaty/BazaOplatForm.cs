@@ -410,8 +410,7 @@ namespace AKT3.Edytor.Oplaty
         MessageBox.Show("Wyjątek: " + e.Message, "UWAGA");
         return "";
       }
-      string retVal = (string)tabela.Rows[0][0];
-      return retVal;
+      return (string)tabela.Rows[0][0];
     }
     private bool PobierzZBazyOplatyWybranejGrupy()
 

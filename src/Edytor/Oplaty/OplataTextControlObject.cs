@@ -26,8 +26,8 @@ namespace AKT3.Edytor.Oplaty
 /// </summary>
 public OplataTextControlObject()
 {
-    SubjectValue = (decimal)0.0;
-	Kwota = (decimal)0.0;
+    SubjectValue = 0m;
+	Kwota = 0m;
 	Rodzaj = "";
 	Uwagi = "";
 	TextRTF = "";

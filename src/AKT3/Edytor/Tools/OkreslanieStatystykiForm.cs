@@ -124,7 +124,7 @@ namespace AKT3.Edytor.Tools
 				
 				if (r.Status != StatusRodzaju.Typ && r.Numer > 1) {
 				
-					int i = (int)r.Numer - 2;
+					int i = r.Numer - 2;
 					if (i < types.Items.Count) {
 						types.SetItemChecked(i, true);				
 					} else {
@@ -240,9 +240,9 @@ namespace AKT3.Edytor.Tools
 			// 
 			panel.Controls.Add(DocumentTypesGroupBox);
 			panel.Dock = System.Windows.Forms.DockStyle.Fill;
-			panel.Location = new System.Drawing.Point((((int)(0))), (((int)(0))));
+			panel.Location = new System.Drawing.Point(0, 0);
 			panel.Name = "panel";
-			panel.Size = new System.Drawing.Size((((int)(680))), (((int)(518))));
+			panel.Size = new System.Drawing.Size(680, 518);
 			panel.TabIndex = 6;
 			// 
 			// DocumentTypesGroupBox
@@ -254,9 +254,9 @@ namespace AKT3.Edytor.Tools
 			DocumentTypesGroupBox.Controls.Add(MainTypeGroupBox);
 			DocumentTypesGroupBox.Controls.Add(anulujButton);
 			DocumentTypesGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-			DocumentTypesGroupBox.Location = new System.Drawing.Point((((int)(0))), (((int)(0))));
+			DocumentTypesGroupBox.Location = new System.Drawing.Point(0, 0);
 			DocumentTypesGroupBox.Name = "DocumentTypesGroupBox";
-			DocumentTypesGroupBox.Size = new System.Drawing.Size((((int)(680))), (((int)(518))));
+			DocumentTypesGroupBox.Size = new System.Drawing.Size(680, 518);
 			DocumentTypesGroupBox.TabIndex = 2;
 			DocumentTypesGroupBox.TabStop = false;
 			DocumentTypesGroupBox.Text = "Typy dokumentu";
@@ -266,9 +266,9 @@ namespace AKT3.Edytor.Tools
 			// 
 			zapiszButton.Anchor = ((AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right))));
 			zapiszButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-			zapiszButton.Location = new System.Drawing.Point((((int)(456))), (((int)(488))));
+			zapiszButton.Location = new System.Drawing.Point(456, 488);
 			zapiszButton.Name = "zapiszButton";
-			zapiszButton.Size = new System.Drawing.Size((((int)(120))), (((int)(24))));
+			zapiszButton.Size = new System.Drawing.Size(120, 24);
 			zapiszButton.TabIndex = 5;
 			zapiszButton.Text = "Zapisz statystykę";
 			zapiszButton.Click += new System.EventHandler(zapiszButton_Click);
@@ -278,9 +278,9 @@ namespace AKT3.Edytor.Tools
 			ListDescriptionLabel.Anchor = ((AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 						| System.Windows.Forms.AnchorStyles.Right)));
 			ListDescriptionLabel.BackColor = System.Drawing.Color.Transparent;
-			ListDescriptionLabel.Location = new System.Drawing.Point((((int)(96))), (((int)(8))));
+			ListDescriptionLabel.Location = new System.Drawing.Point(96, 8);
 			ListDescriptionLabel.Name = "ListDescriptionLabel";
-			ListDescriptionLabel.Size = new System.Drawing.Size((((int)(488))), (((int)(16))));
+			ListDescriptionLabel.Size = new System.Drawing.Size(488, 16);
 			ListDescriptionLabel.TabIndex = 2;
 			ListDescriptionLabel.Text = "Dostępne typy dokumentów:";
 			ListDescriptionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -291,9 +291,9 @@ namespace AKT3.Edytor.Tools
 						| System.Windows.Forms.AnchorStyles.Left))));
 			types.CheckOnClick = true;
 			types.HorizontalScrollbar = true;
-			types.Location = new System.Drawing.Point((((int)(8))), (((int)(24))));
+			types.Location = new System.Drawing.Point(8, 24);
 			types.Name = "types";
-			types.Size = new System.Drawing.Size((((int)(320))), (((int)(409))));
+			types.Size = new System.Drawing.Size(320, 409);
 			types.Sorted = true;
 			types.TabIndex = 0;
 			types.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(types_ItemCheck);
@@ -304,9 +304,9 @@ namespace AKT3.Edytor.Tools
 						| System.Windows.Forms.AnchorStyles.Right))));
 			types2.CheckOnClick = true;
 			types2.HorizontalScrollbar = true;
-			types2.Location = new System.Drawing.Point((((int)(336))), (((int)(24))));
+			types2.Location = new System.Drawing.Point(336, 24);
 			types2.Name = "types2";
-			types2.Size = new System.Drawing.Size((((int)(336))), (((int)(409))));
+			types2.Size = new System.Drawing.Size(336, 409);
 			types2.Sorted = true;
 			types2.TabIndex = 0;
 			types2.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(types2_ItemCheck);
@@ -317,9 +317,9 @@ namespace AKT3.Edytor.Tools
 						| System.Windows.Forms.AnchorStyles.Right)));
 			MainTypeGroupBox.Controls.Add(MainTypeLabel);
 			MainTypeGroupBox.Controls.Add(main);
-			MainTypeGroupBox.Location = new System.Drawing.Point((((int)(0))), (((int)(440))));
+			MainTypeGroupBox.Location = new System.Drawing.Point(0, 440);
 			MainTypeGroupBox.Name = "MainTypeGroupBox";
-			MainTypeGroupBox.Size = new System.Drawing.Size((((int)(680))), (((int)(40))));
+			MainTypeGroupBox.Size = new System.Drawing.Size(680, 40);
 			MainTypeGroupBox.TabIndex = 4;
 			MainTypeGroupBox.TabStop = false;
 			MainTypeGroupBox.Text = "Główny typ dokumentu";
@@ -327,9 +327,9 @@ namespace AKT3.Edytor.Tools
 			// MainTypeLabel
 			// 
 			MainTypeLabel.BackColor = System.Drawing.Color.Transparent;
-			MainTypeLabel.Location = new System.Drawing.Point((((int)(16))), (((int)(16))));
+			MainTypeLabel.Location = new System.Drawing.Point(16, 16);
 			MainTypeLabel.Name = "MainTypeLabel";
-			MainTypeLabel.Size = new System.Drawing.Size((((int)(120))), (((int)(16))));
+			MainTypeLabel.Size = new System.Drawing.Size(120, 16);
 			MainTypeLabel.TabIndex = 3;
 			MainTypeLabel.Text = "Typ główny";
 			MainTypeLabel.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -340,10 +340,10 @@ namespace AKT3.Edytor.Tools
 						| System.Windows.Forms.AnchorStyles.Right)));
 			main.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			main.DropDownWidth = 100;
-			main.Location = new System.Drawing.Point((((int)(136))), (((int)(8))));
+			main.Location = new System.Drawing.Point(136, 8);
 			main.MaxDropDownItems = 5;
 			main.Name = "main";
-			main.Size = new System.Drawing.Size((((int)(536))), (((int)(21))));
+			main.Size = new System.Drawing.Size(536, 21);
 			main.Sorted = true;
 			main.TabIndex = 1;
 			main.SelectedIndexChanged += new System.EventHandler(main_SelectedIndexChanged);
@@ -352,18 +352,18 @@ namespace AKT3.Edytor.Tools
 			// 
 			anulujButton.Anchor = ((AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right))));
 			anulujButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			anulujButton.Location = new System.Drawing.Point((((int)(592))), (((int)(488))));
+			anulujButton.Location = new System.Drawing.Point(592, 488);
 			anulujButton.Name = "anulujButton";
-			anulujButton.Size = new System.Drawing.Size((((int)(80))), (((int)(24))));
+			anulujButton.Size = new System.Drawing.Size(80, 24);
 			anulujButton.TabIndex = 5;
 			anulujButton.Text = "Anuluj";
 			// 
 			// OkreslanieStatystykiForm
 			// 
 			AcceptButton = zapiszButton;
-			AutoScaleBaseSize = new System.Drawing.Size((((int)(5))), (((int)(13))));
+			AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			CancelButton = anulujButton;
-			ClientSize = new System.Drawing.Size((((int)(680))), (((int)(518))));
+			ClientSize = new System.Drawing.Size(680, 518);
 			Controls.Add(panel);
 			FormBorderStyle = FormBorderStyle.Fixed3D;
 			Icon = (System.Drawing.Icon)(resources.GetObject("$this.Icon"));

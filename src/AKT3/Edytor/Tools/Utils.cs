@@ -419,7 +419,6 @@ namespace AKT3.Edytor.Tools
 			}
 
 			int rem100 = date.Year % 1000;
-			int x = rem100 / 100;
 			int rem10 = rem100 % 100;
 			int x1 = rem10 / 10;
 			int x0 = rem10 % 10;
@@ -584,10 +583,6 @@ namespace AKT3.Edytor.Tools
 
 			stringToParse = stringToParse.Trim();
 			stringToParse = stringToParse.ToLower();
-
-			NumberFormatInfo nfi = new NumberFormatInfo();
-			nfi.NumberDecimalSeparator = ",";
-			nfi.NumberDecimalDigits = 3;
 
 			if(stringToParse != "")
 			{
@@ -1036,7 +1031,7 @@ namespace AKT3.Edytor.Tools
 				{//десятичная часть
 				   if(numberEqualToZero == true)
 				   {
-						if((int)(number / 1) == 0)
+						if((int)number == 0)
 						{
 
 							writtenValue += "zero i ";
