@@ -151,9 +151,9 @@ namespace AKT3.Edytor.Tools
 
 		private void insertDocDate()
 		{
-			Word.Document newDocument =EdytorTools.mWordApp.ActiveDocument;
+			Word.Document activeDocument = EdytorTools.mWordApp.ActiveDocument;
 
-			Word.Selection currentSelection = newDocument.Application.Selection;
+			Word.Selection currentSelection = activeDocument.Application.Selection;
 
 			string dateSeparator = EdytorConfiguration.Edytor.DateSeparator;
 			object docDate = dateTimePicker1.Value.ToString("dd"+dateSeparator+"MM"+dateSeparator+"yyyy");

@@ -516,7 +516,7 @@ namespace AKT3.Edytor.Tools
         {
             object oDocInfo = EdytorTools.mWordApp.ActiveDocument.BuiltInDocumentProperties;
             Type typeDocInfo = oDocInfo.GetType();
-            string szAccess = "";
+            string szAuthor = "";
 
             object oInfo = typeDocInfo.InvokeMember("Item"
                 , System.Reflection.BindingFlags.GetProperty
@@ -526,14 +526,14 @@ namespace AKT3.Edytor.Tools
 
 
             Type typeInfo = oInfo.GetType();
-            szAccess = typeInfo.InvokeMember("Value"
+            szAuthor = typeInfo.InvokeMember("Value"
                 , System.Reflection.BindingFlags.GetProperty
                 , null
                 , oInfo
                 , null
             ).ToString();
 
-            this.listView1.Items[2].SubItems[1].Text = szAccess;
+            this.listView1.Items[2].SubItems[1].Text = szAuthor;
         }
 
 		private void ZaladujDateCzynnosci()

@@ -29,37 +29,37 @@ namespace AKT3.Edytor.Osoby
             //forma nowego formularza klienta z danymi osobowymi
             if (opis.Length>0)
             {
-                string[] areguments = { };
+                string[] keywordWords = { };
                 //zabija spacj mi i inne
-                string[] area = opis.Split(' ');
-                if (area.Length > 1)
+                string[] words = opis.Split(' ');
+                if (words.Length > 1)
                 {
                     klient = new Klient();
-                    klient.Nazwisko = area[0];
-                    klient.Imie = area[1];
+                    klient.Nazwisko = words[0];
+                    klient.Imie = words[1];
 
                     for (int i = 0; i < 8; i++)
                     {
-                        areguments = keywords[i].Split(new char[2] { ',', ' ' });
-                        foreach (string value in areguments)
+                        keywordWords = keywords[i].Split(new char[2] { ',', ' ' });
+                        foreach (string value in keywordWords)
                         {
-                            for (int j = 0; j < area.Length - (i < 3 ? 1 : 0); j++)
+                            for (int j = 0; j < words.Length - (i < 3 ? 1 : 0); j++)
                             {
-                                if (value.Equals(area[j]))
+                                if (value.Equals(words[j]))
                                 {
                                     if (i == 0)
                                     {
-                                        klient.Pesel = area[j + 1];
+                                        klient.Pesel = words[j + 1];
                                         break;
                                     }
                                     else if(i==1)
                                     {
-                                        klient.NIP = area[j + 1];
+                                        klient.NIP = words[j + 1];
                                         break;
                                     }
                                     else if (i == 2)
                                     {
-                                        klient.Regon = area[j + 1];
+                                        klient.Regon = words[j + 1];
                                         break;
                                     }
                                     else if (i == 3)

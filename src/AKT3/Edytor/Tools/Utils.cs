@@ -418,10 +418,10 @@ namespace AKT3.Edytor.Tools
 				res += " "+hundreds[(date.Year % 1000 / 100) * 100];
 			}
 
-			int rem100 = date.Year % 1000;
-			int rem10 = rem100 % 100;
-			int x1 = rem10 / 10;
-			int x0 = rem10 % 10;
+			int rem1000 = date.Year % 1000;
+			int rem100 = rem1000 % 100;
+			int x1 = rem100 / 10;
+			int x0 = rem100 % 10;
 
 			if(x1 == 1 && x0 > 0)
 			{
@@ -967,49 +967,49 @@ namespace AKT3.Edytor.Tools
 			};
 
 			decimal divider = 1000000000000;
-			int quantaitySymbols = 0;
+			int groupIndex = 0;
 
-			while (quantaitySymbols < 6)
+			while (groupIndex < 6)
 			{
 				if((int)(decNumber / divider) > 0)
 				{
-					processNumber(numberGroups[quantaitySymbols], (int)(decNumber / divider));
+					processNumber(numberGroups[groupIndex], (int)(decNumber / divider));
 					decNumber = decimal.Remainder(decNumber,divider);
 				}				
-				quantaitySymbols++;
-				if(quantaitySymbols >= 6)
+				groupIndex++;
+				if(groupIndex >= 6)
 				{
 					break;
 				}
 				divider /= 1000;
 			}
-			bool numberEqualToZero = false;
-			bool isTrue = true;
-			bool isTrue2 = true;
+			bool hasDecimalPart = false;
+			bool isZero = true;
+			bool isOne = true;
 			int numberLength = numberGroups.Length;
 
 			for(int i = 0; i < numberLength; i ++)
 			{
 			    if(((numberGroups[i][0] > 0 || numberGroups[i][1] > 0 || numberGroups[i][2] > 0) && i < numberLength - 2) || (numberGroups[i][0] > 0 || numberGroups[i][1] > 0 || numberGroups[i][2] > 1))	
 				{
-					isTrue2 = false;
-					isTrue = false;
+					isOne = false;
+					isZero = false;
 				}	
 			}
 			if(numberGroups[numberLength - 2][2] == 0)
 			{
-				if(isTrue2)
+				if(isOne)
 				{
-					isTrue2 = false;
-					isTrue = true;
+					isOne = false;
+					isZero = true;
 				}
 			}//if
 			else
 			{
-				isTrue = false;
+				isZero = false;
 			}
 
-			if(isTrue && currency)
+			if(isZero && currency)
 			{		
 				writtenValue += "zero złotych ";					
 			}
@@ -1017,7 +1017,7 @@ namespace AKT3.Edytor.Tools
 
 			if(numberGroups[5][0] > 0 || numberGroups[5][1] > 0 || numberGroups[5][2] > 0)
 			{
-				numberEqualToZero = true;
+				hasDecimalPart = true;
 			}
 
 			for (int i = 0; i < 6; i ++)
@@ -1029,7 +1029,7 @@ namespace AKT3.Edytor.Tools
 						
 				if(i == 5)
 				{//десятичная часть
-				   if(numberEqualToZero == true)
+				   if(hasDecimalPart == true)
 				   {
 						if((int)number == 0)
 						{
@@ -1358,7 +1358,7 @@ namespace AKT3.Edytor.Tools
 						writtenValue = writtenValue +""+digits[numberParts[2]]+" ";
 						if(numberParts[2] == 1)
 						{
-							if(isTrue2 == true)
+							if(isOne == true)
 							{
 								if(currency)
 								{
@@ -1380,7 +1380,7 @@ namespace AKT3.Edytor.Tools
 
 						}				
 
-						if(numberParts[2] == 1 && isTrue2 == false)
+						if(numberParts[2] == 1 && isOne == false)
 						{
 							if(currency)
 							{
@@ -1531,7 +1531,7 @@ namespace AKT3.Edytor.Tools
 			
 			}
 
-			if(numberEqualToZero == false)
+			if(hasDecimalPart == false)
 			{
 				if(currency)
 				{
