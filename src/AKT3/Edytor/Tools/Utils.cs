@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using System.Globalization;
 using System.Windows.Forms;
 
 
